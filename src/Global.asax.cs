@@ -1,0 +1,33 @@
+using System;
+using System.Web;
+
+namespace FreezeHeaderGridview
+{
+    /// <summary>
+    /// Application and session events are hooked up with empty bodies, so errors fall through to
+    /// default handling.
+    /// </summary>
+    public class Global : System.Web.HttpApplication
+    {
+
+        void Application_Start(object sender, EventArgs e)
+        {
+        }
+
+        void Application_End(object sender, EventArgs e)
+        {
+        }
+
+        void Application_Error(object sender, EventArgs e)
+        {
+        }
+
+        void Session_Start(object sender, EventArgs e)
+        {
+        }
+
+        void Session_End(object sender, EventArgs e)
+        {
+        }
+    }
+}
