@@ -6,6 +6,8 @@ cd "$(dirname "$0")/.."
 port=${1:-8080}
 fcgi=$((port + 1000))
 dotnet build src -nologo -v q
+db=src/App_Data/aspnetdb.sqlite
+[ -f $db ] || sqlite3 $db < src/App_Data/aspnetdb.sql
 run=${TMPDIR:-/tmp}/FreezeHeaderGridview-$port
 mkdir -p $run
 sed -e "s|PORT|$port|; s|FCGI|$fcgi|; s|ROOT|$PWD/src|" host/nginx.conf > $run/nginx.conf

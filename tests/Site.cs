@@ -6,7 +6,7 @@ using Xunit;
 namespace FreezeHeaderGridview.Tests;
 
 /// <summary>
-/// Starts the site with host/start.sh on port 8180 and stops it
+/// Starts the site with host/start.sh on port 8180, from a fresh accounts database, and stops it
 /// after the tests.
 /// </summary>
 public sealed class Site : IDisposable
@@ -17,6 +17,7 @@ public sealed class Site : IDisposable
     public Site()
     {
         var repo = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
+        File.Delete(Path.Combine(repo, "src/App_Data/aspnetdb.sqlite"));
         host = Process.Start("bash", new[] { Path.Combine(repo, "host/start.sh"), "8180" });
         using var http = new HttpClient();
         for (var wait = Stopwatch.StartNew(); wait.Elapsed.TotalMinutes < 3; Thread.Sleep(1000))
