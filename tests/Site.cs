@@ -20,7 +20,7 @@ public sealed class Site : IDisposable
         File.Delete(Path.Combine(repo, "src/App_Data/aspnetdb.sqlite"));
         host = Process.Start("bash", new[] { Path.Combine(repo, "host/start.sh"), "8180" });
         using var http = new HttpClient();
-        for (var wait = Stopwatch.StartNew(); wait.Elapsed.TotalMinutes < 3; Thread.Sleep(1000))
+        for (var wait = Stopwatch.StartNew(); wait.Elapsed.TotalMinutes < 3 && !host.HasExited; Thread.Sleep(1000))
         {
             try
             {
