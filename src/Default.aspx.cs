@@ -93,8 +93,7 @@ namespace FreezeHeaderGridview
 
         protected void dgvSample_Sorting(object sender, GridViewSortEventArgs e)
         {
-            DataTable dt = new DataTable();
-            dt = this.ViewState["data"] as DataTable;
+            DataTable dt = this.ViewState["data"] as DataTable;
 
             string direction = string.Empty;
 
@@ -112,7 +111,7 @@ namespace FreezeHeaderGridview
                 dir = SortDirection.Ascending;
                 direction = "Asc";
             }
-            DataView view = new DataView(dt) as DataView;
+            DataView view = new DataView(dt);
             // For example, clicking "country" with dir Ascending yields "country Desc".
             view.Sort = e.SortExpression + " " + direction;
             dgvSample.DataSource = view;
